@@ -12,7 +12,8 @@ try
     if (args.Length > 1)
     {
         db.Database.EnsureCreated();
-        db.Stamps.Add(new Stamp { At = DateTime.Now, AtOrNull = DateTime.Now, AtOffset = DateTimeOffset.UtcNow });
+        var now = DateTime.Now;
+        db.Stamps.Add(new Stamp { At = now, AtOrNull = now, AtOffset = DateTimeOffset.UtcNow });
         db.SaveChanges();
         foreach (var s in db.Stamps.AsNoTracking().OrderBy(s => s.Id))
         {
